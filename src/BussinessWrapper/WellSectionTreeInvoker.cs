@@ -14,7 +14,7 @@ using ModuleInteropData;
 using WellSectionUI.Section;
 using BELNEZA.WellTopWrapper;
 using BELNEZA.Profile;
-using DelegateEvent.DelegateDeclare;
+using static DelegateEvent.DelegateDeclare;
 using BELNEZA.ModuleInterface.UI.FrameEnvironment;
 using WellSectionUI.Interface;
 using BELNEZA.Utility;
@@ -25,7 +25,6 @@ using BELNEZA.BaseWellUI.TemplateColumnHandle;
 using BELNEZA.BaseWellUI.CheckNodeEvent;
 using BELNEZA.BaseWellUI.DeleteNodeEvent;
 using BELNEZA.ColumnProperty;
-using BELNEZA.Utility.Configure;
 using BELNEZA.ModuleInterface.Window;
 
 namespace WellSectionUI.BussinessWrapper

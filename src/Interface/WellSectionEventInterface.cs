@@ -10,30 +10,20 @@ using BELNEZA.Profile;
 using BELNEZA.Ghost;
 using WellSectionUI.Section;
 using DevExpress.XtraBars;
-using BELNEZAProfile.MsgProc;
-using BELNEZAProfile.Views;
 using BELNEZA.WellData;
 using BELNEZA.ColumnProperty;
 using WellInteropID;
-using WellSectionUI.Controller;
 using BELNEZA.SegyProc;
-using BELNEZAProfile.MsgProc.Command;
 using BELNEZA.WellProperty;
-using WellSectionUI.DelegateEvent;
-using WellSectionUI.WellTops;
 using BELNEZA.WellTopWrapper;
 using BELNEZA.DataInterface.DataModel.Wrapper;
 using BELNEZA.WellTemplate;
 using BELNEZA.Rendering;
-using BELNEZAPanel2D.Projection;
-using BELNEZAPanel2D.Marks;
 using BELNEZAProjectManage;
 using BELNEZA.DataInterface.DataModel;
 using ProfileInteropID;
 using BELNEZA.BaseWellUI.WellTops;
 using BELNEZA.Template;
-using BELNEZAPanel2D.Corrleation;
-using WellSectionUI.LargeLayer;
 
 namespace WellSectionUI.Interface
 {

@@ -9,7 +9,6 @@ using BELNEZA.WellTopWrapper;
 using BELNEZA.WellTemplate;
 using BELNEZA.Rendering;
 using BELNEZA.DataInterface.DataModel.Wrapper;
-using BELNEZAPanel2D.Corrleation;
 
 namespace WellSectionUI.Interface
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using WellSectionUI.Section;
 using ModuleInteropData;
 using BELNEZA.ModuleInterface.Window;
-using WellSectionUI.DelegateEvent;
 using BELNEZA.ModuleInterface.PropertyManager.Property;
 
 

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using BELNEZA.BaseWellUI;
 using BELNEZA;
-using BELNEZA.BaseWellUI.UIRibbonPage.WellSectionPage;
 using WellSectionUI.Interface;
 
 namespace WellSectionUI.PanelWrapper

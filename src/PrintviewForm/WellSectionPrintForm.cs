@@ -6,7 +6,6 @@ using BELNEZA.BaseWellUI.UIDefine.DataModel;
 using System;
 using System.Windows.Forms;
 using BELNEZA.BaseWellUI.UIRibbonPage.IPASPage;
-using BELNEZA.BaseWellUI.ModuleInterFace;
 
 namespace WellSectionUI.PrintviewForm
 {

@@ -1,5 +1,4 @@
 using BELNEZA.Profile;
-using BELNEZA.Controls.WellColumnArrange;
 using BELNEZA.BaseWellUI.ProtoAdapter;
 using BELNEZA.ModuleInterface.PropertyManager.Property;
 using WellSectionUI.Interface;

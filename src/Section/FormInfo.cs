@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using BELNEZA.XSection;
 using BELNEZA.ModuleInterface.PropertyManager.Property;
 using BELNEZA.Template;
-using BELNEZA.Controls.WellColumnArrange;
 using System.Xml.Serialization;
 using DevExpress.XtraTreeList;
 using BELNEZA.BaseWellUI;

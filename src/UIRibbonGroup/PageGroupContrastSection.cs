@@ -8,7 +8,6 @@ using BELNEZA.WellProperty;
 using UIRibbonPage.UIBase;
 using UIRibbonPage.WellPageGroup;
 using BELNEZA.Profile;
-using DependencyOfDelegate;
 
 namespace WellSectionUI.UIRibbonGroup
 {

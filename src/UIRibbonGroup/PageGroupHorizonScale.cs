@@ -9,7 +9,6 @@ using DevExpress.XtraSplashScreen;
 using WellSectionUI.Properties;
 using Google.Protobuf;
 using BELNEZA.Profile;
-using DependencyOfDelegate;
 
 namespace WellSectionUI.UIRibbonGroup
 {
