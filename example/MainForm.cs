@@ -48,6 +48,7 @@ namespace SectionHost
             _formPath = project.getProjectPath() + "SectionForm.info";
             _formInfo = File.Exists(_formPath) ? FormInfo.LoadData(_formPath, _sectionProject) : new FormInfo();
             _formInfo.SetProjectInterface(_sectionProject);
+            _formInfo.HasWellHeadView = true;
             ContrastSectionProperty section = _formInfo.WellSectionProperty ?? _sectionProject.GetPropertyInfo().GetPropertyList<ContrastSectionProperty>(PropertyType.ContrastSectionProp)[0];
             _formInfo.SectionGuid = section.Guid;
             _formInfo.SetContrastSectionProperty(section);
@@ -67,6 +68,7 @@ namespace SectionHost
             Controls.Add(_head);
             Controls.Add(_tree);
             Controls.Add(ribbon);
+            _formInfo.UpdateCheckTags();
             FillTree();
             WireRibbon();
             WireInvoker();
