@@ -38,15 +38,17 @@ namespace SectionHost
                 project.AddWell(new WellBasic { Code = codes[i], Name = "井" + (i + 1), ElevKB = kb, X = x, Y = y });
                 props.Add(new WellProperty { WellCode = codes[i], ShowName = "井" + (i + 1) });
                 props.Add(new TrackProperty { WellCode = codes[i], TableName = SurveyTable, ShowName = "轨迹" });
+                // W1 is vertical; below 1000 m the others drop 0.9 m and move (300, 200) m per 1000 m of MD.
+                double slope = i == 0 ? 1 : 0.9;
                 DataTable survey = project.CreateWellTable(codes[i], SurveyTable, "depth", "tvd", "x", "y");
                 survey.Rows.Add(null, "", "", 0, 0, x, y);
                 survey.Rows.Add(null, "", "", 1000, 1000, x, y);
-                survey.Rows.Add(null, "", "", 2000, 1900, x + 300, y + 200);
+                survey.Rows.Add(null, "", "", 2000, 1000 + 1000 * slope, x + 300 * i, y + 200 * i);
                 DataTable table = project.CreateWellTable(codes[i], TopsTable, "depth", "tvd", "tvdss", "x", "y", "dip_angle", "dip_azimuth", "TVT", "TST", "twt");
                 for (int t = 0; t < tops.Length; t++)
                 {
-                    double md = 1200 + 100 * t + 20 * i;
-                    table.Rows.Add(System.Guid.NewGuid().ToString(), tops[t], "Horizon", md, md, kb - md, x, y, 5 + t, 90, 90 * (t + 1), 89 * (t + 1), 0);
+                    double md = 1200 + 100 * t + 20 * i, tvd = 1000 + (md - 1000) * slope, f = (md - 1000) / 1000;
+                    table.Rows.Add(System.Guid.NewGuid().ToString(), tops[t], "Horizon", md, tvd, kb - tvd, x + 300 * i * f, y + 200 * i * f, 5 + t, 90, 90 * (t + 1), 89 * (t + 1), 0);
                 }
                 section.WellSetting.SectionWells.Add(new SectionWell(codes[i], true, DefaultTemplate) { WellName = "井" + (i + 1) });
             }
@@ -56,7 +58,7 @@ namespace SectionHost
             project.EntityTable<SurfaceEntity>().Rows.Add(surface.Guid, "Surface\\top.grd", 1);
             SesmicProperty seismic = props.Add(new SesmicProperty { ShowName = "地震体", ColorTagName = "地震", AmpMinVal = -100, AmpMaxVal = 100 });
             project.EntityTable<SesmicEntity>().Rows.Add(seismic.Guid, "Seismic\\cube.sgy");
-            ColorTagData colors = new ColorTagData { Name = "地震", OpacityPercent = 0.2 };
+            ColorTagData colors = new ColorTagData { Name = "地震", OpacityPercent = 0.5 };
             colors.TagList.Add(new TagData { FPos = 0, ColorArgb = unchecked((int)0xFF0000FF) });
             colors.TagList.Add(new TagData { FPos = 1, ColorArgb = unchecked((int)0xFFFF0000) });
             project.GetTemplateManager().GetColorTemplateManager().Tags["地震"] = colors;

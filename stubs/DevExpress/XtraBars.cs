@@ -365,7 +365,13 @@ namespace DevExpress.XtraBars
                 };
                 // A pick from the list, Enter or leaving the box commits the value, not each key.
                 EventHandler commit = (s, e) => EditValue = box.EditValue;
-                box.SelectedIndexChanged += commit;
+                box.SelectedIndexChanged += (s, e) =>
+                {
+                    if (box.SelectedIndex >= 0)
+                    {
+                        commit(s, e);
+                    }
+                };
                 box.Validated += commit;
                 box.KeyDown += (s, e) =>
                 {

@@ -184,7 +184,12 @@ namespace DevExpress.XtraEditors
         internal void ShowValue(object value)
         {
             editValue = value;
-            ShowText(value == null ? string.Empty : value.ToString());
+            ShowText(Display(value));
+        }
+
+        internal static string Display(object value)
+        {
+            return value == null ? string.Empty : value.ToString();
         }
 
         private void ShowText(string text)
@@ -207,7 +212,7 @@ namespace DevExpress.XtraEditors
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
-            if (!showing && Properties != null && Properties.Mask.Accepts(Text))
+            if (!showing && Properties != null && Text != Display(editValue) && Properties.Mask.Accepts(Text))
             {
                 EditValue = Text;
             }
@@ -216,7 +221,7 @@ namespace DevExpress.XtraEditors
         protected override void OnLeave(EventArgs e)
         {
             base.OnLeave(e);
-            ShowText(editValue == null ? string.Empty : editValue.ToString());
+            ShowText(Display(editValue));
         }
     }
 
@@ -253,7 +258,7 @@ namespace DevExpress.XtraEditors
             get { return base.Text; }
             set
             {
-                if (Properties == null || fromCode || silent)
+                if (Properties == null || fromCode || silent || value == base.Text)
                 {
                     base.Text = value;
                 }
@@ -285,7 +290,7 @@ namespace DevExpress.XtraEditors
                 {
                     SelectedIndex = index;
                 }
-                string text = value == null ? string.Empty : value.ToString();
+                string text = TextEdit.Display(value);
                 if (base.Text != text)
                 {
                     base.Text = text;
@@ -321,7 +326,7 @@ namespace DevExpress.XtraEditors
                 Items.Clear();
                 Items.AddRange(Properties.Items.ToArray());
                 SelectedIndex = editValue == null ? -1 : Properties.Items.IndexOf(editValue);
-                base.Text = editValue == null ? string.Empty : editValue.ToString();
+                base.Text = TextEdit.Display(editValue);
             }
             finally
             {
@@ -355,16 +360,13 @@ namespace DevExpress.XtraEditors
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
-            if (fromCode || silent || Properties == null || TextLocked || (SelectedIndex >= 0 && base.Text == GetItemText(SelectedItem)))
+            if (fromCode || silent || Properties == null || TextLocked || base.Text == TextEdit.Display(editValue)
+                || (SelectedIndex >= 0 && base.Text == GetItemText(SelectedItem)))
             {
                 return;
             }
-            bool changed = !Equals(editValue, base.Text);
             editValue = base.Text;
-            if (changed)
-            {
-                OnEditValueChanged();
-            }
+            OnEditValueChanged();
         }
 
         protected override void OnKeyPress(KeyPressEventArgs e)
