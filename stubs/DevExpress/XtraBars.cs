@@ -363,15 +363,18 @@ namespace DevExpress.XtraBars
                         box.BeginInvoke(new Action(() => box.DroppedDown = false));
                     }
                 };
-                // A pick from the list, Enter or leaving the box commits the value, not each key.
+                // A pick from the list (once it is closed), Enter or leaving the box commits the value,
+                // not each key.
                 EventHandler commit = (s, e) => EditValue = box.EditValue;
-                box.SelectedIndexChanged += (s, e) =>
+                EventHandler commitPick = (s, e) =>
                 {
-                    if (box.SelectedIndex >= 0)
+                    if (box.SelectedIndex >= 0 && !box.DroppedDown)
                     {
                         commit(s, e);
                     }
                 };
+                box.SelectedIndexChanged += commitPick;
+                box.DropDownClosed += commitPick;
                 box.Validated += commit;
                 box.KeyDown += (s, e) =>
                 {
