@@ -13,6 +13,8 @@ using WellSectionUI.PanelWrapper;
 using WellSectionUI.ProtoAdapter;
 using WellSectionUI.Section;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace WellSectionUI.Tests
 {
     /// <summary>The sample project with the section view, tree invoker and form state joined as the example host joins them.</summary>

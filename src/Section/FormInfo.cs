@@ -8,7 +8,6 @@ using BELNEZA.XSection;
 using BELNEZA.ModuleInterface.PropertyManager.Property;
 using BELNEZA.Template;
 using System.Xml.Serialization;
-using DevExpress.XtraTreeList;
 using BELNEZA.BaseWellUI;
 using WellSectionUI.Interface;
 using BELNEZA.Utility.ObjectSerialize;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using UIRibbonPage.UIBase;
 using WellSectionUI.UIDefine;
 using DevExpress.Utils.Drawing;
-using DevExpress.XtraSplashScreen;
 using WellSectionUI.Properties;
 using Google.Protobuf;
 using BELNEZA.Profile;

@@ -363,8 +363,8 @@ namespace DevExpress.XtraBars
                         box.BeginInvoke(new Action(() => box.DroppedDown = false));
                     }
                 };
-                // A pick from the list (once it is closed), Enter or leaving the box commits the value,
-                // not each key.
+                // A pick from the list (once it is closed), Enter or leaving the box commits the
+                // value, not each key.
                 EventHandler commit = (s, e) => EditValue = box.EditValue;
                 EventHandler commitPick = (s, e) =>
                 {
