@@ -249,6 +249,7 @@ namespace WellSectionUI.Dialog
             _connectLineMode.ConType = conType;
            _connectLineMode.Pos = conPos;
            _connectLineMode.ColumnTempId = _columnTmpId;
+           _connectLineMode.ColInfo.TableName = this.comboBoxEditColumnName.Text;
             return true;
         }
         #endregion
