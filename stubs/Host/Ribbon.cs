@@ -74,7 +74,7 @@ namespace UIRibbonPage.WellPageGroup
 {
     using UIRibbonPage.UIBase;
 
-    /// <summary>Shows the well template's name.</summary>
+    /// <summary>Shows the well template's name, or the well's code.</summary>
     public class PageGroupWellTemplate : UIRibbonGroupControl
     {
         public BarEditItem TemplateItem;
@@ -83,12 +83,8 @@ namespace UIRibbonPage.WellPageGroup
         public override void UpdateUI(IMessage message, bool isPorperty = true)
         {
             PropertyTemplate t = message as PropertyTemplate;
-            SingleWellInfo(message);
-            if (t != null) TemplateItem.EditValue = t.Name;
-        }
-        private void SingleWellInfo(IMessage message)
-        {
             BELNEZA.WellData.SingleWellInfo well = message as BELNEZA.WellData.SingleWellInfo;
+            if (t != null) TemplateItem.EditValue = t.Name;
             if (well != null) TemplateItem.EditValue = well.WellCode;
         }
     }
