@@ -186,9 +186,9 @@ namespace SectionHost
         private void ShowSectionSetting()
         {
             ContrastSectionProperty section = _formInfo.WellSectionProperty;
-            SectionWellControl wells = new SectionWellControl(_sectionProject.GetTemplateList(), section.WellSetting) { Dock = DockStyle.Left, Width = 300 };
+            SectionWellControl wells = new SectionWellControl(_sectionProject.GetTemplateList(), section.WellSetting) { Dock = DockStyle.Left };
             SectionAlignmentControl align = new SectionAlignmentControl(_project, new SectionAlignmentData()) { Dock = DockStyle.Fill };
-            using (Form dialog = new Form { Text = "剖面设置", Width = 900, Height = 450 })
+            using (Form dialog = new Form { Text = "剖面设置", Width = 1200, Height = 520 })
             {
                 Button ok = new Button { Text = "确定", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
                 dialog.Controls.Add(align);

@@ -356,11 +356,13 @@ namespace DevExpress.XtraBars
                 ComboBoxEdit box = new ComboBoxEdit(combo);
                 box.DropDown += (s, e) =>
                 {
+                    int count = box.Items.Count;
                     ItemCancelEventArgs args = new ItemCancelEventArgs(this);
                     ShowingEditor?.Invoke(this, args);
-                    if (args.Cancel)
+                    if (args.Cancel || box.Items.Count != count)
                     {
-                        box.BeginInvoke(new Action(() => box.DroppedDown = false));
+                        // A list filled while it opens is shown by opening it again.
+                        box.BeginInvoke(new Action(() => { box.DroppedDown = false; box.DroppedDown = !args.Cancel; }));
                     }
                 };
                 // A pick from the list (once it is closed), Enter or leaving the box commits the

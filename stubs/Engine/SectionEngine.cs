@@ -188,7 +188,11 @@ namespace BELNEZA
                 {
                     g.Clear(Color.White);
                     g.DrawString(string.Join("\n", lines), font, Brushes.Black, 4, 4);
-                    bmp.Save(path, ImageFormat.Png);
+                    using (MemoryStream png = new MemoryStream())
+                    {
+                        bmp.Save(png, ImageFormat.Png);
+                        File.WriteAllBytes(path, png.ToArray());
+                    }
                 }
                 return true;
             }
