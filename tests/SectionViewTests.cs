@@ -189,6 +189,30 @@ namespace WellSectionUI.Tests
         }
 
         [Fact]
+        public void OtherViewRequests_SendTheirIds()
+        {
+            var calls = new (System.Action, int)[]
+            {
+                (() => f.View.SetUpdateViewState(false), WellSectionToolType.SK_SetUpdateViewState),
+                (() => f.View.OpenWellHeadView(new OpenSectionWndMessage()), WellSectionToolType.SK_Section_OpenWellHeadView),
+                (() => f.View.UpdateWellHeadView(), WellSectionToolType.SK_Section_UpdateWellHeadView),
+                (() => f.View.UpdateWellTrajectory(new BELNEZA.WellData.SingleWellInfo { WellCode = "W1" }), WellSectionToolType.BG_UpdateWellTraj),
+                (() => f.View.CreateGhostCurve(new BELNEZA.Ghost.CreateGhostCurveMsg()), WellSectionToolType.BG_SWDPLG_CreateGhostCurve),
+                (() => f.View.StopTracker(), WellSectionToolType.SK_StopTracker),
+                (() => f.View.StopGhostCurveTracker(), WellSectionToolType.IDC_StopGhostCurveTracker),
+                (() => f.View.InitCreateWellTop(new InitWellTop { Did = "d" }), WellSectionToolType.SK_InitCreateWellTop),
+                (() => f.View.PanSizeChanged(), WellSectionToolType.SK_Section_PanSizeChanged),
+                (() => f.View.UpdateRTCurve(new BELNEZA.WellData.ColumnDatasCurve()), WellSectionToolType.SK_UpdateRealTimeCurve),
+            };
+            foreach (var call in calls)
+            {
+                f.Engine.Requests.Clear();
+                call.Item1();
+                Assert.Equal(call.Item2, f.Engine.Requests.Last().Key);
+            }
+        }
+
+        [Fact]
         public void HeadView_HandleAndScrollRefresh()
         {
             Panel2D panel = new Panel2D();
