@@ -144,12 +144,10 @@ namespace BELNEZAProjectManage
             return _path + dataResult + "\\";
         }
 
-        public int RefreshCount;
-
+        /// <summary>Rescans the project folder; false when it is gone.</summary>
         public bool refreshResults(bool isTrigger = false)
         {
-            RefreshCount++;
-            return isTrigger;
+            return System.IO.Directory.Exists(_path.TrimEnd('\\'));
         }
     }
 }

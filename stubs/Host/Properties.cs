@@ -49,11 +49,6 @@ namespace BELNEZA.ModuleInterface.PropertyManager
             return prop;
         }
 
-        public void Remove(DataProperty prop)
-        {
-            _props.Remove(prop);
-        }
-
         public DataProperty GetProperty(PropertyType type, string guid)
         {
             PropertyType t = type == PropertyType.MARK_LAYER ? PropertyType.MarkItem : type;
