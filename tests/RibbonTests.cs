@@ -107,6 +107,18 @@ namespace WellSectionUI.Tests
         }
 
         [Fact]
+        public void VerticalScale_SyncScaleToggleRaisesItsState()
+        {
+            page.VerticalScaleGroup.SyncScalingEvent += s => raised.Add("scaling " + s);
+            page.UpdateUI(Global());
+
+            Item<BarCheckItem>("syncScaleItem").Checked = true;
+            Item<BarCheckItem>("syncScaleItem").Checked = false;
+
+            Assert.Equal(new[] { "scaling True", "scaling False" }, raised);
+        }
+
+        [Fact]
         public void HorizontalScale_TypeSwitchRebuildsTheValuesAndSendsDistOrXscale()
         {
             List<ProfileGlobalInfo> sent = new List<ProfileGlobalInfo>();

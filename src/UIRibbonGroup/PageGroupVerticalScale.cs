@@ -75,10 +75,7 @@ namespace WellSectionUI.UIRibbonGroup
             layerAlignItem = new BarButtonItem();
 
 
-            // syncScaleItem is never added to the ribbon or the group links, so the sync-scale
-            // toggle is not shown; its handler still runs if Checked is set in code while events
-            // are attached.
-            this.ribbon.Items.AddRange(new DevExpress.XtraBars.BarItem[] {  this.DomainItem,  this.verticalScaleItem,  this.syncScrollItem, layerAlignItem});
+            this.ribbon.Items.AddRange(new DevExpress.XtraBars.BarItem[] {  this.DomainItem,  this.verticalScaleItem,  this.syncScrollItem, this.syncScaleItem, layerAlignItem});
 
             //
             // Add UI ITem
@@ -86,6 +83,7 @@ namespace WellSectionUI.UIRibbonGroup
             this.ItemLinks.Add(this.DomainItem);
             this.ItemLinks.Add(this.verticalScaleItem);    
             this.ItemLinks.Add(this.syncScrollItem);
+            this.ItemLinks.Add(this.syncScaleItem);
             this.ItemLinks.Add(layerAlignItem);
 
             // The repository combos are registered with the ribbon so they are owned and disposed
