@@ -33,7 +33,7 @@ namespace WellSectionUI.Tests
             Assert.Same(folder, f.SectionProject.GetMarkFolderProperty(folder.Guid));
             Assert.Same(folder, f.SectionProject.GetProperty(PropertyType.MarkFolderProp, folder.Guid));
             Assert.Equal(SampleProject.TopsTable, f.SectionProject.GetSuitName(folder.Guid));
-            Assert.Equal(new[] { "小层" }, f.SectionProject.GetLayerTableList());
+            Assert.Equal(new[] { "SmallLayer" }, f.SectionProject.GetLayerTableList());
             Assert.Equal(new[] { "T1", "T2", "T3" }, f.SectionProject.GetAllMarkItemDict().Values);
             Assert.Equal(new[] { "S1" }, f.SectionProject.GetAllSmallLayerItemDict().Values);
             Assert.Equal("井2", f.SectionProject.GetWellPropertyByWellCode("W2").ShowName);

@@ -75,7 +75,7 @@ namespace WellSectionUI.Tests
             page.UpdateScrollingInfo(false);
             page.setPREMSShowItems(true);
 
-            Assert.Equal(new object[] { "小层" }, page.LayerSetGroup.LayerCombo.Items.Cast<object>());
+            Assert.Equal(new object[] { "SmallLayer" }, page.LayerSetGroup.LayerCombo.Items.Cast<object>());
             Assert.False(Item<BarCheckItem>("syncScrollItem").Checked);
             Assert.Contains("sync False", raised);
             Assert.DoesNotContain("sync True", raised);

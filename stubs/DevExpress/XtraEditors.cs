@@ -61,6 +61,11 @@ namespace DevExpress.XtraEditors
         private Color lineColor = SystemColors.ControlDark;
         private bool lineVisible;
 
+        public LabelControl()
+        {
+            AutoSize = true;
+        }
+
         public LabelAutoSizeMode AutoSizeMode { get; set; }
         public Control StyleController { get; set; }
 
@@ -99,6 +104,7 @@ namespace DevExpress.XtraEditors
     {
         public CheckEdit()
         {
+            AutoSize = true;
             Properties = new RepositoryItemCheckEdit(this);
         }
 

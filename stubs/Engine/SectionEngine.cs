@@ -34,7 +34,6 @@ namespace BELNEZA
         private const string ProfileNames = "CreateSection OpenContrastSection GetViewAdress SetViewAdress OpenWellHeadView UpdateWellHeadView GetProfileLineData ModifyProfileInfo GetProfileInfo ChangeMapDomain ChangeMapYScale SyncScrolling SyncScaling ApplyTempalte RefreshTemplate ChangeWellTemplate GetProfileDefaultTemplate GetWndSetting ApplyWndSetting GetXSectionSetting ApplyXSectionSetting UpdateWellsProperty AddSuit GetCurrentSuit AutoConnectWellTop ConnectSuitWellTop UpdateWellTopNode AddWellTops ModifyWellTopsProp HandAddWellTop ChangeTrackWellTopName UpdateWellTopDepth InitCreateWellTop RemoveWellTopList StopTracker CreateWellTops CreateGhostCurve GetAllWellName GetSelectedWellName MouseWheel SetUpdateViewState WndSettingCTTest GetLocationLineColumnNames UpdateShowDepthLine PanSizeChangedEvent DisplaySectionInDepthRange RestoreSectionPrintView GetSectionsLineData AddSeimicBackground ChangeWellName GetCurrentViewRange GetDepthViewRange GetSelectWellCode GetSelectUnitTableInfo QuitObjectTrack UpdateAllImageDipProperty RefreshDipData StopTGhostracker GetCurSmallLayerInfo GetAllLayerLinesData SetAllLayerLinesData GetLayerLinesData SetLayerLinesData ConnectSmallLayer DisConnectSmallLayer SaveAllSmallLayerInfo SetCurSuit GetUsingLayerNames";
         private const string WellNames = "AddWell CheckWell DeleteWell HideWell SwapWell ReleaseWells AddColumn RemoveColumn UpdateRTCurve DeleteSelected GetSelectedElemID GetSelectedElemData GetSelectedElemProperty GetWellInfo UpdateWellTrajectory RefreshTrajectoryFromDB GetWellProperty UpdateWellData UpdateWellProperty GetDepthRange ChangeFont ConvertWellDepth ConvertDepthValue CheckDipExplain UpdateWellTopProperty UpdateSigWellTopName RemoveWellTopNode ModifyColumnProp ModifyUnitData ModifyLayerUnitBk DeleteUnit SplitUnit MergeUnit CalcCurveValueRange ChangeCellColumnDataSource ChangeCurveColumnDataSource ChangeCurveTick SaveSectionTemplate SaveWellTemplate ApplyWellTemplate SaveDocument OpenDocument ExportFile ExportSketch ExportPDF ExportPngThumb GetExistCurve ZoomView GetZoom AdaptView PartZoom RefreshColumnData RefreshWellColumnData GetColumnData GetWellColumnData ClearColumnData RefreshColorBarTemplate GetImageDepthRange RefreshDataFromDB RefreshWellTopsFromDB AddTitle GetTitleData GetTitleProp ModifyTitleData ModifyTitleProp ModifyCurveDataAndVersion ChangeWellDominType ChangeWellYScale OutPutSectionMap OperatorStaticUnitTrack GetWellAnnotationParam AnnotationManager RefreshWellColState ShowRepeatMDDepthUnit UpdateHorzScrollPosition GetHorzScrollPosition";
         private const float WellWidth = 200;
-        private static long _nextHandle = 1000;
 
         private static readonly Dictionary<int, MessageParser> Payloads = new Dictionary<int, MessageParser>
         {
@@ -51,7 +50,6 @@ namespace BELNEZA
         };
 
         private readonly Panel2D _panel;
-        private readonly long _viewHandle = ++_nextHandle;
         private readonly List<string> _selected = new List<string>();
 
         public InteropInterface2D(Panel2D panel)
@@ -88,6 +86,13 @@ namespace BELNEZA
             bool answered = Handle(id, payload, message, e);
             _panel.StateText = State();
             _panel.Invalidate();
+            // The head view is the window whose handle SetViewAdress gave: it shows the wells and the template.
+            Panel2D head = MainHandle == 0 ? null : Control.FromHandle(new IntPtr(MainHandle)) as Panel2D;
+            if (head != null)
+            {
+                head.StateText = string.Join("\n", State().Split('\n').Take(2));
+                head.Invalidate();
+            }
             return answered;
         }
 
@@ -104,8 +109,14 @@ namespace BELNEZA
                     return true;
                 case 2007: GlobalInfo.MergeFrom((ProfileGlobalInfo)message); return true;
                 case 2008: return Answer(e, GlobalInfo);
-                case 2009: GlobalInfo.Domain = Convert.ToInt32(payload); return true;
-                case 2010: GlobalInfo.Yscale = Convert.ToSingle(payload); return true;
+                case 2009:
+                    GlobalInfo.Domain = Convert.ToInt32(payload);
+                    if (WndSetting?.SectionDefinition != null) WndSetting.SectionDefinition.Domain = GlobalInfo.Domain;
+                    return true;
+                case 2010:
+                    GlobalInfo.Yscale = Convert.ToSingle(payload);
+                    if (WndSetting?.SectionDefinition != null) WndSetting.SectionDefinition.YScale = GlobalInfo.Yscale;
+                    return true;
                 case 2011: Extens().SyncScrolling = (bool)payload; return true;
                 case 2012: Extens().SyncScaling = (bool)payload; return true;
                 case 2017: return WndSetting != null && Answer(e, WndSetting);
@@ -142,7 +153,7 @@ namespace BELNEZA
                     Zoom = _panel.ClientSize.Width / (WellWidth * Math.Max(1, ShownWells().Count));
                     e.ResultData.Value = Zoom;
                     return true;
-                case 2002: e.ResultData.Value = _viewHandle; return true;
+                case 2002: e.ResultData.Value = _panel.Handle.ToInt64(); return true;
                 case 2003: MainHandle = Convert.ToInt64(payload); return true;
                 case 209: e.ResultData.Value = _selected.Count; _selected.Clear(); return true;
                 case 2045: PrintRange = ((FloatArray)message).Values.ToArray(); return true;

@@ -104,7 +104,7 @@ namespace BELNEZA.ModuleInterface.PropertyManager
 
         public List<string> GetAllLayerFolderName()
         {
-            return GetPropertyList<LayerFolderProperty>(PropertyType.LayerFolder).Select(p => p.ShowName).ToList();
+            return GetPropertyList<LayerFolderProperty>(PropertyType.LayerFolder).Select(p => p.TableName).ToList();
         }
 
         public Dictionary<string, string> GetAllMarkItemGuidAndName()
