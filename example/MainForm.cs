@@ -34,9 +34,11 @@ namespace SectionHost
         private readonly WellSectionHeadSkiaControl _head;
         private readonly WellSectionTreeInvoker _invoker;
         private readonly RibbonPageArcSection _page;
+        private readonly RibbonPageIPASProfileWell _wellPage;
         private readonly TreeView _tree = new TreeView { CheckBoxes = true, Dock = DockStyle.Left, Width = 200 };
         private readonly string _formPath;
         private FormInfo _formInfo;
+        private SectionAlignmentData _alignment = new SectionAlignmentData();
 
         public MainForm(BELNEZAProject project)
         {
@@ -61,8 +63,8 @@ namespace SectionHost
 
             RibbonControl ribbon = new RibbonControl();
             _page = new RibbonPageArcSection(ribbon);
-            RibbonPageIPASProfileWell wellPage = new RibbonPageIPASProfileWell(ribbon);
-            ribbon.Pages.AddRange(new RibbonPage[] { _page, wellPage });
+            _wellPage = new RibbonPageIPASProfileWell(ribbon);
+            ribbon.Pages.AddRange(new RibbonPage[] { _page, _wellPage });
 
             Controls.Add(_view);
             Controls.Add(_head);
@@ -138,6 +140,7 @@ namespace SectionHost
             stratum.GetLocLineColNamesEvent += _view.GetLocationLineColumnNames;
             stratum.ModifyConnectModeEvent += _view.ModifyConnectLineMode;
 
+            _page.WindowSetGroup.DepthLineItem.CheckedChanged += (s, e) => _view.SetDepthLineVisible(_page.WindowSetGroup.DepthLineItem.Checked);
             _page.ExportGroup.PrintPreviewItem.ItemClick += (s, e) => ShowPrintPreview();
             _page.ExportGroup.ExportImageItem.ItemClick += (s, e) => _view.ExportFile(_sectionProject.PrintPreviewImagePath());
         }
@@ -171,6 +174,19 @@ namespace SectionHost
                 EventHelper.Instance.Invoke((int)EventType.Check_Tree_Node, args);
                 _invoker.CheckTreeNode(args, ref _formInfo);
             };
+            _tree.AfterSelect += (s, e) => ShowWellTools(e.Node.Tag as WellProperty);
+        }
+
+        /// <summary>Fills the well tool page for the selected well: its template's properties, then its data in the view.</summary>
+        private void ShowWellTools(WellProperty well)
+        {
+            if (well == null)
+            {
+                return;
+            }
+            _wellPage.IsBatch = false;
+            _wellPage.UpdateUI(new BELNEZA.WellProperty.PropertyWell { TempalteInfo = _sectionProject.GetWellTemplateData(_formInfo.SectionTemplate, well.WellCode).Wellproperty }, true);
+            _wellPage.UpdateUI(_view.GetWellInfo(well.WellCode), false);
         }
 
         private static int NodeType(DataProperty prop)
@@ -187,7 +203,7 @@ namespace SectionHost
         {
             ContrastSectionProperty section = _formInfo.WellSectionProperty;
             SectionWellControl wells = new SectionWellControl(_sectionProject.GetTemplateList(), section.WellSetting) { Dock = DockStyle.Left };
-            SectionAlignmentControl align = new SectionAlignmentControl(_project, new SectionAlignmentData()) { Dock = DockStyle.Fill };
+            SectionAlignmentControl align = new SectionAlignmentControl(_project, _alignment) { Dock = DockStyle.Fill };
             using (Form dialog = new Form { Text = "剖面设置", Width = 1200, Height = 520 })
             {
                 Button ok = new Button { Text = "确定", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
@@ -197,7 +213,8 @@ namespace SectionHost
                 dialog.AcceptButton = ok;
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    X_SectionSetting setting = XSectionSettingAdapter.ConvertXSectionSetting(align.SaveData());
+                    _alignment = align.SaveData();
+                    X_SectionSetting setting = XSectionSettingAdapter.ConvertXSectionSetting(_alignment);
                     setting.XSecDefinition.XSecWells = XSectionSettingAdapter.ConvertXSectionWellSetting(wells.WellSetting, _project);
                     section.WellSetting = wells.WellSetting;
                     _formInfo.SaveContrastSectionProperty(section);
@@ -245,8 +262,18 @@ namespace SectionHost
                 height = _view.Height;
             };
             form.RevertViewEvent = _view.PrintViewRestore;
-            form.ExportImageEvent += f => _view.ExportFile(_sectionProject.PrintPreviewImagePath());
-            form.ExportPDFEvent += (f, margins) => _view.ExportPDF(_project.getProjectPath() + "section.pdf", (float)margins.pageWidth, (float)margins.pageHeight);
+            form.ExportImageEvent += f =>
+            {
+                f.PrepareViewForOutput();
+                _view.ExportFile(_sectionProject.PrintPreviewImagePath());
+                f.revertViewAfterOutput();
+            };
+            form.ExportPDFEvent += (f, margins) =>
+            {
+                f.PrepareViewForOutput();
+                _view.ExportPDF(_project.getProjectPath() + "section.pdf", (float)margins.pageWidth, (float)margins.pageHeight);
+                f.revertViewAfterOutput();
+            };
             form.Show(this);
         }
 

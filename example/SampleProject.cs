@@ -20,15 +20,15 @@ namespace SectionHost
         {
             BELNEZAProject project = new BELNEZAProject(folder);
             PropertyInfo props = PropertyHelper.Instance.GetPropertyInfo(project.getProjectPath());
-            MarkFolderProperty markers = props.Add(new MarkFolderProperty { ShowName = "标志层", TableName = TopsTable });
+            MarkFolderProperty markers = props.Add(new MarkFolderProperty { Guid = "markers", ShowName = "标志层", TableName = TopsTable });
             string[] tops = { "T1", "T2", "T3" };
             foreach (string top in tops)
             {
-                props.Add(new MarkItemProperty { ShowName = top, MarkFolderGuid = markers.Guid, ColorArgb = unchecked((int)0xFF3366CC), ZoneColorArgb = unchecked((int)0xFFCCDDEE) });
+                props.Add(new MarkItemProperty { Guid = "marker-" + top, ShowName = top, MarkFolderGuid = markers.Guid, ColorArgb = unchecked((int)0xFF3366CC), ZoneColorArgb = unchecked((int)0xFFCCDDEE) });
             }
-            LayerFolderProperty layers = props.Add(new LayerFolderProperty { ShowName = "小层", TableName = "SmallLayer" });
-            props.Add(new LayerItemProperty { ShowName = "S1", LayerFolderGuid = layers.Guid });
-            ContrastSectionProperty section = props.Add(new ContrastSectionProperty { ShowName = "对比剖面1" });
+            LayerFolderProperty layers = props.Add(new LayerFolderProperty { Guid = "layers", ShowName = "小层", TableName = "SmallLayer" });
+            props.Add(new LayerItemProperty { Guid = "layer-S1", ShowName = "S1", LayerFolderGuid = layers.Guid });
+            ContrastSectionProperty section = props.Add(new ContrastSectionProperty { Guid = "section-1", ShowName = "对比剖面1" });
             section.WellSetting.DefaultTemplateName = DefaultTemplate;
 
             string[] codes = { "W1", "W2", "W3" };
@@ -36,8 +36,8 @@ namespace SectionHost
             {
                 double kb = 100 + 10 * i, x = 1000 * i, y = 500 * i;
                 project.AddWell(new WellBasic { Code = codes[i], Name = "井" + (i + 1), ElevKB = kb, X = x, Y = y });
-                props.Add(new WellProperty { WellCode = codes[i], ShowName = "井" + (i + 1) });
-                props.Add(new TrackProperty { WellCode = codes[i], TableName = SurveyTable, ShowName = "轨迹" });
+                props.Add(new WellProperty { Guid = "well-" + codes[i], WellCode = codes[i], ShowName = "井" + (i + 1) });
+                props.Add(new TrackProperty { Guid = "track-" + codes[i], WellCode = codes[i], TableName = SurveyTable, ShowName = "轨迹" });
                 // W1 is vertical; below 1000 m the others drop 0.9 m and move (300, 200) m per 1000 m of MD.
                 double slope = i == 0 ? 1 : 0.9;
                 DataTable survey = project.CreateWellTable(codes[i], SurveyTable, "depth", "tvd", "x", "y");
@@ -54,9 +54,9 @@ namespace SectionHost
             }
             markers.WellCodeList.AddRange(codes);
 
-            SurfaceProperty surface = props.Add(new SurfaceProperty { ShowName = "顶面构造" });
+            SurfaceProperty surface = props.Add(new SurfaceProperty { Guid = "surface", ShowName = "顶面构造" });
             project.EntityTable<SurfaceEntity>().Rows.Add(surface.Guid, "Surface\\top.grd", 1);
-            SesmicProperty seismic = props.Add(new SesmicProperty { ShowName = "地震体", ColorTagName = "地震", AmpMinVal = -100, AmpMaxVal = 100 });
+            SesmicProperty seismic = props.Add(new SesmicProperty { Guid = "seismic", ShowName = "地震体", ColorTagName = "地震", AmpMinVal = -100, AmpMaxVal = 100 });
             project.EntityTable<SesmicEntity>().Rows.Add(seismic.Guid, "Seismic\\cube.sgy");
             ColorTagData colors = new ColorTagData { Name = "地震", OpacityPercent = 0.5 };
             colors.TagList.Add(new TagData { FPos = 0, ColorArgb = unchecked((int)0xFF0000FF) });
