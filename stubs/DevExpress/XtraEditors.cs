@@ -55,7 +55,8 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    // A label that can draw a line from the end of its text to its right edge.
+    // A label that sizes itself to its text, or keeps its width when it draws a line from the
+    // end of its text to its right edge.
     public class LabelControl : Label
     {
         private Color lineColor = SystemColors.ControlDark;
@@ -78,7 +79,7 @@ namespace DevExpress.XtraEditors
         public bool LineVisible
         {
             get { return lineVisible; }
-            set { lineVisible = value; Invalidate(); }
+            set { lineVisible = value; AutoSize = !value; Invalidate(); }
         }
 
         protected override void OnPaint(PaintEventArgs e)
