@@ -17,7 +17,7 @@ namespace WellSectionUI.Tests
 {
     public class DialogTests
     {
-        private static readonly List<LocationColumn> Columns = new List<LocationColumn> { new LocationColumn("深度", "c1"), new LocationColumn("岩性", "c2") };
+        private static readonly List<LocationColumn> Columns = new List<LocationColumn> { new LocationColumn("", "c0"), new LocationColumn("深度", "c1"), new LocationColumn("岩性", "c2") };
 
         private readonly List<ConnectLineMode> sent = new List<ConnectLineMode>();
 
@@ -206,6 +206,33 @@ namespace WellSectionUI.Tests
             form.revertViewAfterOutput();
 
             Assert.Equal(new[] { "range 500 1000", "image 300 1000", "image 300 1000", "revert", "view" }, calls);
+        }
+
+        [Fact]
+        public void PrintPreview_EmptyOrPartlyTypedDepthIsIgnored_AndRefusedByCustomRange()
+        {
+            WellSectionPrintForm form = PrintForm(0);
+            RibbonControl ribbon = Ui.Find<RibbonControl>(form, "ribbon");
+            List<string> calls = new List<string>();
+            form.GetDepthRangeViewSizeEvent += (float top, float bot, ref int w, ref int h) => calls.Add("range " + top + " " + bot);
+            form.GetImageByRangeEvent += (float top, float bot, ref int w, ref int h) => calls.Add("image");
+            Ui.Show(form);
+            Ui.Click(Ui.Item<BarCheckItem>(ribbon, "barCheck_Range"));
+            List<System.Windows.Forms.Control> boxes = new List<System.Windows.Forms.Control> { form };
+            for (int i = 0; i < boxes.Count; i++)
+            {
+                boxes.AddRange(boxes[i].Controls.Cast<System.Windows.Forms.Control>());
+            }
+
+            foreach (TextEdit box in boxes.OfType<TextEdit>().Where(b => b.Properties.Name == "TextEdit_Top" || b.Properties.Name == "TextEdit_Bot"))
+            {
+                box.EditValue = "";
+                box.EditValue = "-";
+            }
+            Assert.Single(Ui.Modal(() => Ui.Click(Ui.Item<BarButtonItem>(ribbon, "barButtonItem_useCustonDepth"))));
+            form.Close();
+
+            Assert.Equal(new[] { "range 500 1000" }, calls);
         }
 
         [Fact]

@@ -85,12 +85,33 @@ namespace WellSectionUI.Tests
             AssertSame(saved, FormInfo.LoadData(path, f.SectionProject));
             Assert.Equal(f.Section.Guid, FormInfo.GetSectionGuid(path));
 
+            // A binary file of another type is refused before that type is built.
+            using (FileStream fs = new FileStream(path, FileMode.Create))
+            {
+                new BinaryFormatter().Serialize(fs, new Probe());
+            }
+            Assert.Null(FormInfo.LoadData(path, f.SectionProject).SectionGuid);
+            Assert.Null(FormInfo.GetSectionGuid(path));
+            Assert.Equal(0, Probe.Restored);
+
             File.WriteAllText(path, "not a form");
             int errors = LogHelper.Instance.Errors.Count;
             FormInfo fresh = FormInfo.LoadData(path, f.SectionProject);
             Assert.Null(fresh.SectionGuid);
             Assert.Empty(fresh.MarkItemList);
             Assert.Equal(errors + 1, LogHelper.Instance.Errors.Count);
+        }
+
+        [System.Serializable]
+        private class Probe
+        {
+            public static int Restored;
+
+            [System.Runtime.Serialization.OnDeserialized]
+            private void OnRestored(System.Runtime.Serialization.StreamingContext context)
+            {
+                Restored++;
+            }
         }
 
         [Fact]

@@ -200,6 +200,7 @@ namespace WellSectionUI.Tests
             // The next dip row (T2 at 1300, TVT 180, TST 178) plus the 50 m up to it at the moved T1 row's 5 degree dip.
             Assert.Equal((180 + 50).ToString("f2"), info[5]);
             Assert.Equal((178 + 50 * System.Math.Cos(5 * System.Math.PI / 180)).ToString("f2"), info[6]);
+            Assert.Equal(new[] { 1200.0, 1200.0, -1100.0 }, new[] { top.getDepth(), top.Get("tvd"), top.Get("tvdss") });
         }
 
         [Fact]
@@ -211,6 +212,7 @@ namespace WellSectionUI.Tests
 
             Assert.True(f.SectionProject.GetWelTopInfoByName(new EditWellTopInfo { WellCode = "W1", SuitName = SampleProject.TopsTable, TopName = "T3" }, ref info));
             Assert.Equal(new[] { "", "", "", "" }, info.Skip(3).Take(4));
+            Assert.False(f.SectionProject.GetWelTopInfoByName(new EditWellTopInfo { WellCode = "W1", SuitName = SampleProject.TopsTable, TopName = "none" }, ref info));
         }
 
         [Fact]

@@ -169,7 +169,7 @@ namespace WellSectionUI.Tests
             group.ChangeTemplate("E");
             Ui.Click(Item<BarButtonItem>("templateSet"));
 
-            Assert.Equal(new[] { "change B", "change E", "change E", "edit E" }, raised);
+            Assert.Equal(new[] { "change B", "change E", "edit E" }, raised);
         }
 
         [Fact]

@@ -121,12 +121,19 @@ namespace WellSectionUI.Tests
                 EventHelper.Instance.Invoke((int)EventType.Check_Tree_Node, new CheckTreeNodeArgs(TreeNodeTypeData.NodeWellSectionItem, false, f.Prop<WellProperty>("井1")));
                 EventHelper.Instance.Invoke((int)EventType.Check_Tree_Node, new CheckTreeNodeArgs(TreeNodeTypeData.NodeWellSectionItem, true, w4));
                 EventHelper.Instance.Invoke((int)EventType.Check_Tree_Node, new CheckTreeNodeArgs(TreeNodeTypeData.NodeMarkLayerItem, true, w4));
+                EventHelper.Instance.Invoke((int)EventType.Check_Tree_Node, new CheckTreeNodeArgs(TreeNodeTypeData.NodeWellSectionItem, true, w4));
 
                 Assert.False(control.WellSetting.SectionWells[0].IsShow);
                 Assert.False(tree.Nodes[0].Nodes[0].Checked);
                 Assert.Equal(new[] { "W1", "W2", "W3", "W4" }, Codes(control));
                 Assert.Equal("井4", tree.Nodes[0].Nodes[3].Text);
                 Assert.Equal(4, tree.Nodes[0].Nodes.Count);
+
+                EventHelper.Instance.Invoke((int)EventType.Check_Tree_Node, new CheckTreeNodeArgs(TreeNodeTypeData.NodeWellSectionItem, false, w4));
+                Assert.False(tree.Nodes[0].Nodes[3].Checked);
+                tree.SelectedNode = tree.Nodes[0].Nodes[3];
+                Ui.Find<SimpleButton>(control, "MoveUp_Btn").PerformClick();
+                Assert.Equal(new[] { "W1", "W2", "W4", "W3" }, Codes(control));
             }
             finally
             {
@@ -147,18 +154,31 @@ namespace WellSectionUI.Tests
             SectionAlignmentData data = new SectionAlignmentData
             {
                 Type = SectionAlignmentType.APPOINTDEPTH, Depth = 1234.5, LayerName = "T2", SurfaceName = "顶面构造",
-                ShowDistance = false, FontName = "宋体", FontSize = "小四", FontBold = true, FontItalic = false, FontFlag = true
+                ShowDistance = false, FontName = "宋体", FontSize = "小四", FontBold = true, FontItalic = false, FontFlag = true,
+                TableName = "Tops", SurfacePath = "top.grd", SurfaceGuid = "surface", SurfaceType = 1
             };
             SectionAlignmentControl control = Alignment(data);
 
             Assert.True(Ui.Find<RadioButton>(control, "radio_AppointDepth").Checked);
             Assert.Equal("1234.5", Ui.Find<ComboBoxEdit>(control, "appointDepth_TextEdit").Text);
-            SectionAlignmentData saved = control.SaveData();
+            // A locale whose decimal separator is a comma reads the depth back the same.
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            SectionAlignmentData saved;
+            try
+            {
+                saved = control.SaveData();
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             Assert.Equal(SectionAlignmentType.APPOINTDEPTH, saved.Type);
             Assert.Equal(1234.5, saved.Depth);
             Assert.Equal(new[] { "T2", "顶面构造", "宋体", "小四" }, new[] { saved.LayerName, saved.SurfaceName, saved.FontName, saved.FontSize });
             Assert.Equal(new[] { false, true, false, true }, new[] { saved.ShowDistance, saved.FontBold, saved.FontItalic, saved.FontFlag });
+            Assert.Equal(new object[] { "Tops", "top.grd", "surface", 1 }, new object[] { saved.TableName, saved.SurfacePath, saved.SurfaceGuid, saved.SurfaceType });
         }
 
         [Fact]
@@ -200,7 +220,8 @@ namespace WellSectionUI.Tests
                 treeSelection = null;
                 Ui.Find<RadioButton>(control, "radio_AppointSurface").Checked = true;
                 Ui.Find<SimpleButton>(control, "appointSurface_Btn").PerformClick();
-                Assert.Equal("", control.SaveData().SurfaceGuid);
+                Assert.Equal(surface.Guid, control.SaveData().SurfaceGuid);
+                Assert.Equal(f.Project.getProjectPath() + "Surface\\top.grd", control.SaveData().SurfacePath);
             }
             finally
             {

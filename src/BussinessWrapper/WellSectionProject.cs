@@ -371,8 +371,7 @@ namespace WellSectionUI.BussinessWrapper
 
             CalcWellMarkData(wellCode, new List<IPoint> { point });
 
-            _project.saveWellDataTable(wellCode, suitName);
-            return true;
+            return _project.saveWellDataTable(wellCode, suitName);
         }
 
         /// <summary>
@@ -446,8 +445,7 @@ namespace WellSectionUI.BussinessWrapper
 
             CalcWellMarkData(wellCode, new List<IPoint> { point });
 
-            _project.saveWellDataTable(wellCode, suitName);
-            return true;
+            return _project.saveWellDataTable(wellCode, suitName);
         }
 
         /// <summary>
@@ -475,6 +473,9 @@ namespace WellSectionUI.BussinessWrapper
             IPoint point = pointList.getAllPoint().FirstOrDefault(d => d.getGuid().ToString() == record.Did);
 
             MarkData mark = new MarkData(point);
+            // 计算时暂把井顶点移到新深度，返回前还原，不改动已读入的井顶数据
+            string oldName = mark.Name;
+            double oldMd = mark.Md, oldTvd = mark.Tvd, oldTvdss = mark.Tvdss;
             mark.Name = record.TopName;
             AdjustParam adjustPara = new AdjustParam();
             if (depthType == 0)
@@ -525,6 +526,10 @@ namespace WellSectionUI.BussinessWrapper
                 topInfo[4] = (upMark.Tvd - mark.Tvd).ToString("f2");
             }
 
+            mark.Name = oldName;
+            mark.Md = oldMd;
+            mark.Tvd = oldTvd;
+            mark.Tvdss = oldTvdss;
             return true;
         }
 
@@ -753,6 +758,10 @@ namespace WellSectionUI.BussinessWrapper
 
             // 2、得到当前井顶的数据
             int topIndex = markDatas.FindIndex(d => d.Name == record.TopName);
+            if (topIndex < 0)
+            {
+                return false;
+            }
             MarkData curMarkData = markDatas[topIndex];
 
             // 3、计算井顶Md,Tvd,Tvdss,Tvt,Tst数据，倾角，方位角数据

@@ -838,11 +838,17 @@ namespace WellSectionUI.BussinessWrapper
             };
             sliceParam.BasicInfo = basicInfo;
             param.SliceParam = sliceParam;
-            // The progress box stays open while the seismic background loads; if the call throws,
-            // EndProgress is never reached.
+            // The progress box stays open while the seismic background loads, and closes even if
+            // the call throws.
             UIFrame.StartProgress("提示", "正在加载地震数据...");
-            _viewEventInterface.AddSeismicBackgroud(param);
-            UIFrame.EndProgress("");
+            try
+            {
+                _viewEventInterface.AddSeismicBackgroud(param);
+            }
+            finally
+            {
+                UIFrame.EndProgress("");
+            }
         }
 
         #endregion

@@ -52,6 +52,10 @@ namespace WellSectionUI.Control
             appointDepth_TextEdit.Text = data.Depth.ToString(System.Globalization.CultureInfo.InvariantCulture);
             appointLayer_ComboxEdit.Text = data.LayerName;
             appointSurface_ComboxEdit.Text=data.SurfaceName;
+            tableName = data.TableName;
+            surfaceGuid = data.SurfaceGuid;
+            surfacePath = data.SurfacePath;
+            surfaceType = data.SurfaceType;
 
             wellDisLabelFontSize.EditValue = data.FontSize;
             wellDisLabelFontStyle.EditValue = data.FontName;
@@ -94,19 +98,19 @@ namespace WellSectionUI.Control
         /// </summary>
         private void AppointSurface_Btn_Click(object sender, EventArgs e)
         {
-            // Both fields are cleared first, so a cancelled pick or a missing tree node leaves
-            // SaveData with no surface path or guid instead of the previous surface.
-            surfacePath = string.Empty;
-            surfaceGuid = string.Empty;
+            // A cancelled pick or a missing tree node keeps the previous surface. Both fields are
+            // cleared only once a surface node is found.
             var node = GetSurfaceNode();
             if (node == null)
             {
                 return;
             }
+            surfacePath = string.Empty;
+            surfaceGuid = string.Empty;
             var guid = (node.Tag as BELNEZA.Controls.Tree.NodeTag.NodeTagData).TagGuid;
             var surface = GetPropertyInfo().GetProperty(PropertyType.SURFACEOBJECT, guid) as SurfaceProperty;
             // The guid is stored before the entity lookup, so if the lookup finds nothing the guid
-            // is kept but the path and type stay as they were.
+            // is kept, the path stays empty and the type stays as it was.
             surfaceGuid = surface.Guid;
             var surfaceData = GetSurfaceData(surfaceGuid);
             if (surfaceData == null)
@@ -213,7 +217,7 @@ namespace WellSectionUI.Control
             var data = new SectionAlignmentData
             {
                 Type = GetSectionAlignmentType(),
-                Depth = double.Parse(appointDepth_TextEdit.Text),
+                Depth = double.Parse(appointDepth_TextEdit.Text, System.Globalization.CultureInfo.InvariantCulture),
                 TableName = tableName,
                 LayerName = appointLayer_ComboxEdit.Text,
                 SurfacePath = surfacePath,

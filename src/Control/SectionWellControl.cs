@@ -309,9 +309,9 @@ namespace WellSectionUI.Control
                     //add well
 
                     TreeNode wellNode = node.Nodes.Add(wellParam.ShowName);
-                    // These nodes are tagged with a WellProperty, not a SectionWell. The
-                    // SectionWell-based handlers and ShowWell therefore pass them over.
-                    wellNode.Tag = wellParam;
+                    // Tagged with the SectionWell that ShowSectionWell added, like the wells listed
+                    // at start, so ShowWell, the move and delete handlers find it.
+                    wellNode.Tag = WellSetting.SectionWells.Find(d => d.WellCode == wellParam.WellCode);
                     wellNode.Checked = args.Checked;
                 }
             }

@@ -179,7 +179,8 @@ namespace WellSectionUI.Dialog
 
         private void comboBoxEditColumnName_SelectedIndexChanged(object sender, EventArgs e)
         {
-            _columnTmpId = _locationColNames[this.comboBoxEditColumnName.SelectedIndex].TmpId;
+            // The combo box lists only the columns with a name, so its index counts those alone.
+            _columnTmpId = _locationColNames.FindAll(col => !string.IsNullOrEmpty(col.ColumnName))[this.comboBoxEditColumnName.SelectedIndex].TmpId;
         }
 
         //确定

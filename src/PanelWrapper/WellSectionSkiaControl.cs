@@ -559,13 +559,13 @@ namespace WellSectionUI.PanelWrapper
         {
             BELNEZA.BasePB.StringArray strArray = new BELNEZA.BasePB.StringArray();
             strArray.Values.Add(filePath);
-            strArray.Values.Add(width.ToString());
-            strArray.Values.Add(height.ToString());
+            strArray.Values.Add(width.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            strArray.Values.Add(height.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 float s = 0.5f * (25.4f );
-            strArray.Values.Add(s.ToString());
-            strArray.Values.Add(s.ToString());
-            strArray.Values.Add(s.ToString());
-            strArray.Values.Add(s.ToString());
+            strArray.Values.Add(s.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            strArray.Values.Add(s.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            strArray.Values.Add(s.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            strArray.Values.Add(s.ToString(System.Globalization.CultureInfo.InvariantCulture));
             strArray.Values.Add("1.0");
             return RaiseEvent(WellSectionToolType.BG_ExportPDF, new BELNEZA.InteropEventArgs(strArray.ToByteArray()));
             

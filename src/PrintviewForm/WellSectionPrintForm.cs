@@ -148,10 +148,10 @@ namespace WellSectionUI.PrintviewForm
         /// <param name="e"></param>
         private void barButtonItem_useCustonDepth_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            float startVal = Convert.ToSingle(barEditItem_startDepth.EditValue);
-            float endVal = Convert.ToSingle(barEditItem_endDepth.EditValue);
-            if (string.IsNullOrEmpty(barEditItem_startDepth.EditValue.ToString())
-                || string.IsNullOrEmpty(barEditItem_endDepth.EditValue.ToString()))
+            float startVal;
+            float endVal;
+            if (!float.TryParse(Convert.ToString(barEditItem_startDepth.EditValue), out startVal)
+                || !float.TryParse(Convert.ToString(barEditItem_endDepth.EditValue), out endVal))
             {
                 XtraMessageBox.Show("深度值无效！");
                 return;
@@ -180,9 +180,14 @@ namespace WellSectionUI.PrintviewForm
             barCheck_Range.Checked = true;
             barEditItem_startDepth.Enabled = true;
             barEditItem_endDepth.Enabled = true;
-            float topDepth = float.Parse(barEditItem_startDepth.EditValue.ToString());
-            float botDepth = float.Parse(barEditItem_endDepth.EditValue.ToString());
-            refreshDrawImage(topDepth, botDepth);
+            float topDepth;
+            float botDepth;
+            // An empty or partly typed depth keeps the previous image until it is a number.
+            if (float.TryParse(Convert.ToString(barEditItem_startDepth.EditValue), out topDepth)
+                && float.TryParse(Convert.ToString(barEditItem_endDepth.EditValue), out botDepth))
+            {
+                refreshDrawImage(topDepth, botDepth);
+            }
             UpdateStatusBarText();
         }
         /// <summary>
@@ -198,8 +203,11 @@ namespace WellSectionUI.PrintviewForm
             barCheck_Range.Checked = false;
             barEditItem_startDepth.Enabled = false;
             barEditItem_endDepth.Enabled = false;
-            float topDepth = float.Parse(barEditItem_startDepth.EditValue.ToString());
-            float botDepth = float.Parse(barEditItem_endDepth.EditValue.ToString());
+            // The depths are not used in visible-area mode, so an unreadable one is left at 0.
+            float topDepth;
+            float botDepth;
+            float.TryParse(Convert.ToString(barEditItem_startDepth.EditValue), out topDepth);
+            float.TryParse(Convert.ToString(barEditItem_endDepth.EditValue), out botDepth);
             refreshDrawImage(topDepth, botDepth);
             UpdateStatusBarText();
         }
@@ -247,9 +255,11 @@ namespace WellSectionUI.PrintviewForm
             {
                 int width = 0;
                 int height = 0;
-                float topDepth = float.Parse(barEditItem_startDepth.EditValue.ToString());
-                float botDepth = float.Parse(barEditItem_endDepth.EditValue.ToString());
-                if (isDepthAvailable(topDepth, botDepth))
+                float topDepth;
+                float botDepth;
+                if (float.TryParse(Convert.ToString(barEditItem_startDepth.EditValue), out topDepth)
+                    && float.TryParse(Convert.ToString(barEditItem_endDepth.EditValue), out botDepth)
+                    && isDepthAvailable(topDepth, botDepth))
                 {
                     GetImageByRangeEvent?.Invoke(topDepth, botDepth, ref width,ref height);
                 }
@@ -299,15 +309,27 @@ namespace WellSectionUI.PrintviewForm
         /// <param name="e"></param>
         private void repositoryItemTextEdit1_EditValueChanged(object sender, EventArgs e)
         {
-            float topDepth = float.Parse((sender as TextEdit).EditValue.ToString());
-            float botDepth = float.Parse(barEditItem_endDepth.EditValue.ToString());
+            float topDepth;
+            float botDepth;
+            // An empty or partly typed value, such as a lone minus sign, is ignored until it is a
+            // number.
+            if (!float.TryParse(Convert.ToString((sender as TextEdit).EditValue), out topDepth)
+                || !float.TryParse(Convert.ToString(barEditItem_endDepth.EditValue), out botDepth))
+            {
+                return;
+            }
             refreshDrawImage(topDepth, botDepth);
         }
 
         private void repositoryItemTextEdit2_EditValueChanged(object sender, EventArgs e)
         {
-            float topDepth = float.Parse((sender as TextEdit).EditValue.ToString());
-            float botDepth = float.Parse(barEditItem_startDepth.EditValue.ToString());
+            float topDepth;
+            float botDepth;
+            if (!float.TryParse(Convert.ToString((sender as TextEdit).EditValue), out topDepth)
+                || !float.TryParse(Convert.ToString(barEditItem_startDepth.EditValue), out botDepth))
+            {
+                return;
+            }
             // The sender here is the end-depth editor, so its value is passed second and the
             // start-depth value first. This keeps the (top, bottom) order that refreshDrawImage
             // expects.

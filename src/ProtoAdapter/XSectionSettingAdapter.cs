@@ -36,6 +36,7 @@ namespace WellSectionUI.ProtoAdapter
             X_SectionSetting xSecSetting = NewXSectionSetting();
             xSecSetting.XSecDefinition.WellDistLabel.Font.MergeFrom(ConvertFontInfo(sectionAlign));
             xSecSetting.XSecDefinition.WellDistLabel.Visible = sectionAlign.ShowDistance;
+            xSecSetting.XSecDefinition.WellDistLabel.Precision = sectionAlign.disPrecision;
             xSecSetting.XSecDefinition.SechorzLayout.MergeFrom(ConvertHorzMode(sectionAlign));
             return xSecSetting;
         }

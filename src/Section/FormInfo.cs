@@ -212,10 +212,11 @@ namespace WellSectionUI.Section
                 try
                 {
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter =
-                        new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new FormInfoBinder() };
                     fInfo = binaryFormatter.Deserialize(fs) as FormInfo;
                     fInfo.BindTagList = new BindTagList();
                     fInfo._formInfoAdapter = new FormInfoAdapater();
+                    fInfo._serializeHelper = new SerializeHelper();
                 }
                 catch (Exception ex)
                 {
@@ -260,7 +261,7 @@ namespace WellSectionUI.Section
                 try
                 {
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter =
-                        new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new FormInfoBinder() };
                     fInfo = binaryFormatter.Deserialize(fs) as FormInfo;
                     fInfo.BindTagList = new BindTagList();
                     fInfo._formInfoAdapter = new FormInfoAdapater();
@@ -274,6 +275,28 @@ namespace WellSectionUI.Section
             }
 
             return fInfo.SectionGuid;
+        }
+
+        /// <summary>
+        /// 旧版二进制窗体文件只允许还原窗体信息及其字段的类型
+        /// </summary>
+        private sealed class FormInfoBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            private static readonly Type[] AllowedTypes =
+            {
+                typeof(FormInfo), typeof(WindowZoomInfo), typeof(List<string>), typeof(Dictionary<string, string>),
+                typeof(KeyValuePair<string, string>), EqualityComparer<string>.Default.GetType()
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Array.Find(AllowedTypes, t => t.FullName == typeName);
+                if (type == null)
+                {
+                    throw new System.Runtime.Serialization.SerializationException("窗体文件中有不允许的类型: " + typeName);
+                }
+                return type;
+            }
         }
         #endregion
 

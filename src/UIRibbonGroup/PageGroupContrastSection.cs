@@ -113,21 +113,21 @@ namespace WellSectionUI.UIRibbonGroup
 
             DisAutoConnectCurSmallLayer.Caption = "取消连线";
             DisAutoConnectCurSmallLayer.Alignment = BarItemLinkAlignment.Right;
-            DisAutoConnectCurSmallLayer.Name = "AutoConnectCurSmallLayer";
+            DisAutoConnectCurSmallLayer.Name = "DisAutoConnectCurSmallLayer";
             DisAutoConnectCurSmallLayer.ImageOptions.Image = Resources._08_地层对比_剖面设置;
 
             // Import and export have empty captions, so they show only an icon. The super tooltip
             // is the only text that names them.
             ImportSmallLayerConnectState.Caption = "";
             ImportSmallLayerConnectState.Alignment = BarItemLinkAlignment.Right;
-            ImportSmallLayerConnectState.Name = "AutoConnectCurSmallLayer";
+            ImportSmallLayerConnectState.Name = "ImportSmallLayerConnectState";
             ImportSmallLayerConnectState.ImageOptions.Image = Resources._00_公共_导入;
             ImportSmallLayerConnectState.SuperTip = new SuperToolTip();
             ImportSmallLayerConnectState.SuperTip.Items.Add(new ToolTipTitleItem() { Text = "导入连线关系" });
 
             ExportSmallLayerConnectState.Caption = "";
             ExportSmallLayerConnectState.Alignment = BarItemLinkAlignment.Right;
-            ExportSmallLayerConnectState.Name = "AutoConnectCurSmallLayer";
+            ExportSmallLayerConnectState.Name = "ExportSmallLayerConnectState";
             ExportSmallLayerConnectState.ImageOptions.Image = Resources._00_公共_导出;
             ExportSmallLayerConnectState.SuperTip = new SuperToolTip();
             ExportSmallLayerConnectState.SuperTip.Items.Add(new ToolTipTitleItem() { Text = "导出连线关系" });

@@ -122,7 +122,7 @@ namespace WellSectionUI.UIRibbonGroup
             // Only the horizontal mode and Xscale are copied into a fresh object. Later edits
             // change that copy, not the incoming message.
             m_global = NewGolbal();
-            m_global.HorzContraMode = global.HorzContraMode;
+            m_global.HorzContraMode = global.HorzContraMode.Clone();
             m_global.Xscale = global.Xscale;
 
             if (m_global.HorzContraMode.HorzType == HorzContraMode.Types.HorzShowType.Dist)

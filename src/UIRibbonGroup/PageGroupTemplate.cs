@@ -221,10 +221,11 @@ namespace WellSectionUI.UIRibbonGroup
         /// <param name="temName"></param>
         public void ChangeTemplate(string temName)
         {
-            // Raises ChangingTemplateEvent directly, and the attached EditValueChanged handler
-            // raises it again when the value actually changes, so the host can be notified twice
-            // for one call.
+            // Handlers are detached while the value is shown, so ChangingTemplateEvent is raised
+            // once, here.
+            RemoveEvent();
             this.templateEdit.EditValue = temName;
+            AddEvent();
             ChangingTemplateEvent(temName);
         }
 

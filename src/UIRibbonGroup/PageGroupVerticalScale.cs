@@ -180,11 +180,13 @@ namespace WellSectionUI.UIRibbonGroup
 
         public void SyncScrollItem(bool sync)
         {
-            // Raises SyncScrollingEvent only when the state really changes. Setting Checked also
-            // fires SyncScrollItem_CheckedChanged, so the host can be notified twice.
+            // Raises SyncScrollingEvent only when the state really changes. Handlers are detached
+            // while Checked is set, so the host is notified once.
             if(syncScrollItem.Checked!=sync)
             {
+                RemoveEvent();
                 syncScrollItem.Checked = sync;
+                AddEvent();
                 this.SyncScrollingEvent(sync);
             }
         }

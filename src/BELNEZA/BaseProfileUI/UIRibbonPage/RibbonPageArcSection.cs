@@ -181,12 +181,14 @@ namespace BELNEZA.BaseProfileUI.UIRibbonGroup
 
             List<WellSectionUI.Section.LocationColumn> locationColumns = GetLocLineColNamesEvent();
 
-            WellSectionUI.Dialog.LocationLineSetForm locationLineSetForm = new WellSectionUI.Dialog.LocationLineSetForm(globalInfo.ConnectMode, locationColumns);
-            // The page's subscribers are copied onto the dialog, so a mode change made in the
-            // dialog goes straight to them. If no one has subscribed yet, nothing is attached.
-            locationLineSetForm.ModifyConnectModeEvent += ModifyConnectModeEvent;
-            // The dialog is modal, so the ribbon is blocked until it closes.
-            locationLineSetForm.ShowDialog();
+            using (WellSectionUI.Dialog.LocationLineSetForm locationLineSetForm = new WellSectionUI.Dialog.LocationLineSetForm(globalInfo.ConnectMode, locationColumns))
+            {
+                // The page's subscribers are copied onto the dialog, so a mode change made in the
+                // dialog goes straight to them. If no one has subscribed yet, nothing is attached.
+                locationLineSetForm.ModifyConnectModeEvent += ModifyConnectModeEvent;
+                // The dialog is modal, so the ribbon is blocked until it closes.
+                locationLineSetForm.ShowDialog();
+            }
         }
         /// <summary>
         /// 连层下拉框显示前事件
