@@ -9,6 +9,7 @@ using BELNEZA.ModuleInterface;
 using BELNEZA.ModuleInterface.EventCenter;
 using BELNEZA.ModuleInterface.PropertyManager;
 using BELNEZA.ModuleInterface.PropertyManager.Property;
+using BELNEZA.TreeNodeType;
 
 
 namespace WellSectionUI.Control
@@ -293,7 +294,7 @@ namespace WellSectionUI.Control
 
             int nodeTypeId = args.NodeTypeId;
             // Only this node type is handled. Every other type still reports true.
-            if (nodeTypeId == 8)//show or hide well
+            if (nodeTypeId == TreeNodeTypeData.NodeWellSectionItem)//show or hide well
             {
                 var wellParam = args.DataProperty as WellProperty;
                 if (args.Checked)

@@ -32,7 +32,7 @@ namespace WellSectionUI.PanelWrapper
         public long GetViewHandle()
         {
             BELNEZA.InteropEventArgs eventArgs = new BELNEZA.InteropEventArgs();
-            if (RaiseEvent(2002, eventArgs))//判断是否有效
+            if (RaiseEvent(WellSectionToolType.SK_Section_GetHandle, eventArgs))//判断是否有效
             {
                 return eventArgs.ResultData.ToLong();
             }
