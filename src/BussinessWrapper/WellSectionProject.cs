@@ -317,7 +317,7 @@ namespace WellSectionUI.BussinessWrapper
             AdjustParam adjustParam = DeviationAdjust.GetMdToTvdData(markData.Md, trackDataList, wellBasic);
 
             markData.Tvd = adjustParam.Tvd;
-            markData.Tvdss = wellBasic.ElevKB - (double)adjustParam.Tvd;
+            markData.Tvdss = wellBasic.ElevKB - adjustParam.Tvd;
             markData.X = adjustParam.X;
             markData.Y = adjustParam.Y;
             markData.Type = "Horizon";
@@ -365,7 +365,7 @@ namespace WellSectionUI.BussinessWrapper
             AdjustParam adjustParam = DeviationAdjust.GetMdToTvdData(mark.Md, trackDataList, wellBasic);
 
             mark.Tvd = adjustParam.Tvd;
-            mark.Tvdss = wellBasic.ElevKB - (double)adjustParam.Tvd;
+            mark.Tvdss = wellBasic.ElevKB - adjustParam.Tvd;
             mark.X = adjustParam.X;
             mark.Y = adjustParam.Y;
 
@@ -420,21 +420,21 @@ namespace WellSectionUI.BussinessWrapper
 
             if (record.Domain == 0)
             {
-                mark.Md = (double)record.Value;
+                mark.Md = record.Value;
                 adjustPara = DeviationAdjust.GetMdToTvdData(mark.Md, trackDataList, wellBasic);
                 mark.Tvd = adjustPara.Tvd;
                 mark.Tvdss = wellBasic.ElevKB - adjustPara.Tvd;
             }
             else if (record.Domain == 1)
             {
-                mark.Tvd = (double)record.Value;
+                mark.Tvd = record.Value;
                 mark.Tvdss = wellBasic.ElevKB - mark.Tvd;
                 adjustPara = DeviationAdjust.GetTvdToMdData(mark.Tvd, trackDataList, wellBasic);
                 mark.Md = adjustPara.Depth;
             }
             else if (record.Domain == 2)
             {
-                mark.Tvdss = (double)record.Value;
+                mark.Tvdss = record.Value;
                 mark.Tvd = wellBasic.ElevKB - record.Value;
                 adjustPara = DeviationAdjust.GetTvdToMdData(mark.Tvd, trackDataList, wellBasic);
                 mark.Md = adjustPara.Depth;
@@ -480,7 +480,7 @@ namespace WellSectionUI.BussinessWrapper
             AdjustParam adjustPara = new AdjustParam();
             if (depthType == 0)
             {
-                mark.Md = (double)record.Value;
+                mark.Md = record.Value;
                 adjustPara = DeviationAdjust.GetMdToTvdData(mark.Md, trackDataList, wellBasic);
                 mark.Tvd = adjustPara.Tvd;
                 mark.Tvdss = wellBasic.ElevKB - adjustPara.Tvd;

@@ -101,7 +101,6 @@ namespace WellSectionUI.PanelWrapper
             BELNEZA.InteropEventArgs res = new BELNEZA.InteropEventArgs();
             if (RaiseEvent(WellSectionToolType.SK_GetXSectionSetting, res))
             {
-                msg = new BELNEZA.Profile.X_SectionSetting();
                 msg = BELNEZA.Profile.X_SectionSetting.Parser.ParseFrom(res.ResultData.DataArray);
             }
 

@@ -239,7 +239,7 @@ namespace WellSectionUI.UIRibbonGroup
                 {//不是系统纵向比例
                     return;
                 }
-                ChangeWellsScaleEvent((float)yscaleNum);
+                ChangeWellsScaleEvent(yscaleNum);
             }
             catch (Exception ex)
             {
