@@ -304,13 +304,13 @@ namespace WellSectionUI.PanelWrapper
             BELNEZA.WellTemplate.ColumnNameDic pairs = new BELNEZA.WellTemplate.ColumnNameDic();
             pairs.MergeFrom(e.ResultData.DataArray);
 
-            List<WellSectionUI.Section.LocationColumn> procRes = new List<WellSectionUI.Section.LocationColumn>();
+            List<WellSectionUI.Section.LocationColumn> columns = new List<WellSectionUI.Section.LocationColumn>();
 
             foreach (BELNEZA.WellTemplate.ColumnNamePair p in pairs.ColNameDic)
             {
-                procRes.Add(new WellSectionUI.Section.LocationColumn(p.ShowName, p.ColumnTempId));
+                columns.Add(new WellSectionUI.Section.LocationColumn(p.ShowName, p.ColumnTempId));
             }
-            return procRes;
+            return columns;
         }
 
         public BELNEZA.Profile.MulitiSectionsLineData GetMulSecsLineData()
@@ -386,10 +386,10 @@ namespace WellSectionUI.PanelWrapper
         {
             BELNEZA.InteropEventArgs e = new BELNEZA.InteropEventArgs(record.ToByteArray());
             RaiseEvent(WellSectionToolType.SK_UpdateWellTopDepth, e);
-            BELNEZA.WellTopWrapper.EditWellTopResult procRes = new BELNEZA.WellTopWrapper.EditWellTopResult();
-            procRes.MergeFrom(e.ResultData.DataArray);
+            BELNEZA.WellTopWrapper.EditWellTopResult result = new BELNEZA.WellTopWrapper.EditWellTopResult();
+            result.MergeFrom(e.ResultData.DataArray);
             
-            return procRes;
+            return result;
         }
 
         public void UpdateWellTopName(BELNEZA.WellTopWrapper.EditWellTopInfo record)
@@ -499,14 +499,14 @@ namespace WellSectionUI.PanelWrapper
         public float AdaptView(int type)
         {
             StoreCurSuitLinesData();
-            float procRes = 100;
+            float zoomScale = 100;
             BELNEZA.InteropEventArgs iea = new BELNEZA.InteropEventArgs(type);
 
             if (RaiseEvent(WellSectionToolType.BG_ZommAdapt, iea))
             {
-                procRes = iea.ResultData.ToFloat()  * 100;
+                zoomScale = iea.ResultData.ToFloat()  * 100;
             }
-            return  procRes;
+            return  zoomScale;
         }
         public void ZoomView(float zoomScale)
         {
@@ -601,13 +601,13 @@ namespace WellSectionUI.PanelWrapper
         /// <returns>被删除的元素个数</returns>
         public int DeleteSeclectElem()
         {
-            int procRes = -1;
+            int deletedCount = -1;
             BELNEZA.InteropEventArgs iea = new BELNEZA.InteropEventArgs();
             if (RaiseEvent(WellSectionToolType.SK_DeleteSeclectElem, iea))
             {
-                procRes = iea.ResultData.ToInt();
+                deletedCount = iea.ResultData.ToInt();
             }
-            return procRes;
+            return deletedCount;
         }
 
         public void UpdateRTCurve(BELNEZA.WellData.ColumnDatasCurve curveDatas)
