@@ -325,15 +325,13 @@ namespace WellSectionUI.PrintviewForm
         {
             float topDepth;
             float botDepth;
-            if (!float.TryParse(Convert.ToString((sender as TextEdit).EditValue), out topDepth)
-                || !float.TryParse(Convert.ToString(barEditItem_startDepth.EditValue), out botDepth))
+            // The sender here is the end-depth editor, so its value is the bottom depth.
+            if (!float.TryParse(Convert.ToString((sender as TextEdit).EditValue), out botDepth)
+                || !float.TryParse(Convert.ToString(barEditItem_startDepth.EditValue), out topDepth))
             {
                 return;
             }
-            // The sender here is the end-depth editor, so its value is passed second and the
-            // start-depth value first. This keeps the (top, bottom) order that refreshDrawImage
-            // expects.
-            refreshDrawImage(botDepth, topDepth);
+            refreshDrawImage(topDepth, botDepth);
         }
 
         private void WellSectionPrintForm_Deactivate(object sender, EventArgs e)
